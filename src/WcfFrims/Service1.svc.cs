@@ -175,9 +175,9 @@ namespace WcfFrims
             Result _res = new Result();
             string _fname = DateTime.Now.ToString("yyyyMMMddHHmmssfff");
             string FileNameX = _fname + ".pdf";
-            string PathToSaveX = Path.Combine("C:\\work\\2019\\docs\\testdata\\upload", FileNameX);
+            string PathToSaveX = Path.Combine(System.Configuration.ConfigurationManager.AppSettings["UploadPath"], FileNameX);
             //目錄
-            string FoldPathX = Path.Combine("C:\\work\\2019\\docs\\testdata\\upload", _fname);
+            string FoldPathX = Path.Combine(System.Configuration.ConfigurationManager.AppSettings["UploadPath"], _fname);
             int length = 0;
             using (FileStream writer = new FileStream(PathToSaveX, FileMode.Create))
             {
@@ -189,7 +189,7 @@ namespace WcfFrims
                     length += readCount;
                 }
             }
-            string exepath = "C:\\work\\2019\\WinApp\\PdfToImage\\PdfToImage\\bin\\Debug\\PdfToImage.exe";
+            string exepath = System.Configuration.ConfigurationManager.AppSettings["PdfToImage"];
             string exetxt = PathToSaveX;
             System.Diagnostics.Process pro = System.Diagnostics.Process.Start(exepath, exetxt);
             pro.WaitForExit(60000);
