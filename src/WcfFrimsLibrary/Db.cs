@@ -90,10 +90,10 @@ namespace WcfFrimsLibrary
                 : Lines(null, "select code, name from item where kind = @p0 order by code", kind));
         }
 
-        // 帳號檢查：Detail[0] 為該使用者可用的功能 (menus)
+        // 帳號檢查：Detail[0] 為該使用者可用的功能 (menus)；pswd 欄存 crypt 雜湊 (pgcrypto)
         internal static Result Account(string usr, string pswd)
         {
-            return Lines("帳號或密碼錯誤", "select menus from users where usr = @p0 and pswd = @p1", usr, pswd);
+            return Lines("帳號或密碼錯誤", "select menus from users where usr = @p0 and pswd = crypt(@p1, pswd)", usr, pswd);
         }
 
         // 掃描軌跡：記錄 scan，單號為 data 的第一欄；有此單時其狀態改為 para，order 為 true 時必須有此單

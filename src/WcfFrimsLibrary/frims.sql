@@ -1,4 +1,6 @@
 -- WcfFrims 資料表
+create extension if not exists pgcrypto;
+-- pswd 存密碼的雜湊：crypt('密碼', gen_salt('bf'))
 create table users (usr text primary key, pswd text, phone text, menus text);
 create table device (pin text primary key, cellno text unique, name text, branch text);
 create table item (kind text, code text, name text, primary key (kind, code));

@@ -17,7 +17,7 @@ namespace WcfFrims.Tests
         protected DbTest()
         {
             Sql(@"truncate users, device, item, pro, scan, sms, upfile restart identity;
-                insert into users values ('amy', 'secret', null, 'Scan^Weight');
+                insert into users values ('amy', crypt('secret', gen_salt('bf')), null, 'Scan^Weight');
                 insert into device values ('P01', 'C01', 'PDA one', 'Taipei');
                 insert into item values ('OrdExtrSvc', 'E1', 'Lift'), ('DailyLog', 'D1', 'Open'), ('OrdSubmit', 'S1', 'Submit'),
                     ('MockupExtrSvc', 'M1', 'Mount'), ('Inspection', 'I1', 'Seal'), ('Para', 'X1', 'Wait'), ('Color', 'C1', 'Red wine'), ('Color', 'C2', 'Beer');");
