@@ -174,12 +174,12 @@ namespace WcfFrims
         {
             Result _res = new Result();
             string _fname = DateTime.Now.ToString("yyyyMMMddHHmmssfff");
-            string FileNameX = _fname + ".pdf";
-            string PathToSaveX = Path.Combine(System.Configuration.ConfigurationManager.AppSettings["UploadPath"], FileNameX);
+            string FileName = _fname + ".pdf";
+            string PathToSave = Path.Combine(System.Configuration.ConfigurationManager.AppSettings["UploadPath"], FileName);
             //目錄
-            string FoldPathX = Path.Combine(System.Configuration.ConfigurationManager.AppSettings["UploadPath"], _fname);
+            string FoldPath = Path.Combine(System.Configuration.ConfigurationManager.AppSettings["UploadPath"], _fname);
             int length = 0;
-            using (FileStream writer = new FileStream(PathToSaveX, FileMode.Create))
+            using (FileStream writer = new FileStream(PathToSave, FileMode.Create))
             {
                 int readCount;
                 var buffer = new byte[8192];
@@ -190,11 +190,10 @@ namespace WcfFrims
                 }
             }
             string exepath = System.Configuration.ConfigurationManager.AppSettings["PdfToImage"];
-            string exetxt = PathToSaveX;
-            System.Diagnostics.Process pro = System.Diagnostics.Process.Start(exepath, exetxt);
+            System.Diagnostics.Process pro = System.Diagnostics.Process.Start(exepath, PathToSave);
             pro.WaitForExit(60000);
             //讀檔目錄目錄下的檔名 /20181107/
-            DirectoryInfo _rd = new DirectoryInfo(FoldPathX);
+            DirectoryInfo _rd = new DirectoryInfo(FoldPath);
             foreach (FileInfo file in _rd.GetFiles())
             {
                 _res.Detail.Add(file.Name);
