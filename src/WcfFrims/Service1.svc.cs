@@ -48,7 +48,7 @@ namespace WcfFrims
         public Result NoFrimsApps(string app, string para, string data)
         {
             WcfFrimsLibrary.Process sq = new WcfFrimsLibrary.Process();
-            Result result = sq.AndroidApps(app, para, data); ;
+            Result result = sq.AndroidApps(app, para, data);
             return result;
         }
         #endregion
@@ -57,7 +57,7 @@ namespace WcfFrims
         public Result FrimsApps(string app, string para, string data)
         {
             WcfFrimsLibrary.Process sq = new WcfFrimsLibrary.Process();
-            Result result = sq.FrimsApps(app, para, data); ;
+            Result result = sq.FrimsApps(app, para, data);
             return result;
         }
         #endregion
@@ -214,7 +214,7 @@ namespace WcfFrims
         public Result GetMockupExtrSvcItem(string CellNo)
         {
             WcfFrimsLibrary.Process sq = new WcfFrimsLibrary.Process();
-            Result result = sq.GetMockupExtrSvcItem(CellNo); ;
+            Result result = sq.GetMockupExtrSvcItem(CellNo);
             return result;
         }
         #endregion
