@@ -120,9 +120,9 @@ namespace WcfFrims
         Result GetBarcode(string code, string type, string data);
 
         /// <summary>
-        /// 获取没有外来ant的数据
+        /// 获取影像中的条码字串
         /// </summary>
-        /// <param name="stream">barcode id</param>
+        /// <param name="stream">影像数据</param>
         [DataContractFormat]
         [OperationContract(Name = "GetCode")]
         [WebInvoke(Method = "POST", UriTemplate = "/GetCode", BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json)]
@@ -195,7 +195,7 @@ namespace WcfFrims
         Result GetMockupExtrSvcItem(string CellNo);
 
         /// <summary>
-        /// 安调服务，更新卫星拍摄上的安调项目成功失败率较低
+        /// 上传 Mockup 的安调项目资料
         /// </summary>
         /// <param name="CellNo">pda上的cellno</param>
         [OperationContract]
@@ -217,7 +217,7 @@ namespace WcfFrims
         Result GetParaItem(string CellNo);
 
         /// <summary>
-        /// 获取网点的检验类型
+        /// 物流实际组件上传
         /// </summary>
         [OperationContract]
         [WebGet(BodyStyle = WebMessageBodyStyle.Bare, ResponseFormat = WebMessageFormat.Json, RequestFormat = WebMessageFormat.Json, UriTemplate = "/UploadGetOrderData?CellNo={CellNo}&data={data}")]
@@ -267,7 +267,7 @@ namespace WcfFrims
         /// 上传验单信息
         /// </summary>
         /// <param name="cellno">编号</param>
-        /// <param name="type">类型,numDoc 单据数量/actualWeight 实际数量</param>
+        /// <param name="type">类型,numDoc 单据数量/actualWeight 实际重量</param>
         /// <param name="unit">单位</param>
         /// <param name="note">备注</param>
         /// <param name="data">1.单据数量验单条型,2.实际重量验单条型</param>
@@ -279,7 +279,7 @@ namespace WcfFrims
         /// 上传验单信息
         /// </summary>
         /// <param name="cellno">编号</param>
-        /// <param name="type">类型,numDoc 单据数量/actualWeight 实际数量</param>
+        /// <param name="type">类型,numDoc 单据数量/actualWeight 实际重量</param>
         /// <param name="unit">单位</param>
         /// <param name="note">备注</param>
         /// <param name="data">1.单据数量验单条型,2.实际重量验单条型</param>
